@@ -1,0 +1,43 @@
+using UnityEngine;
+
+public class NameText : MonoBehaviour {
+	
+	TouchScreenKeyboard keyboard;
+	public static string Text = "Enter Your Name";
+	
+	// Use this for initialization
+	void  Start () {
+		// Start overwrites PlayerName with the static Text, so the keyboard opens only while Text
+		// is still the placeholder.
+		PlayerPrefs.SetString("PlayerName",Text);
+		CarSelect();
+	}
+	
+	void  CarSelect (){
+		guiflag = true;
+		if(PlayerPrefs.GetString("PlayerName") == "Enter Your Name"){
+			keyboard = TouchScreenKeyboard.Open(Text,TouchScreenKeyboardType.Default);
+		}
+	}
+	
+	bool guiflag;
+	// Update is called once per frame
+	void Update () {
+		 
+		  if(guiflag)
+			if(keyboard != null && keyboard.done){
+				// Empty input is stored as the placeholder.
+				if(keyboard.text == "Enter Your Name" || keyboard.text == string.Empty){
+					keyboard.text = "Enter Your Name" ;
+				}
+				
+				PlayerPrefs.SetString("PlayerName", keyboard.text);
+				
+				guiflag = false;
+				// PlayerName ends up holding the previous Text; the typed name is saved at the
+				// next Start through Text.
+				PlayerPrefs.SetString("PlayerName",Text);
+				Text = keyboard.text;
+			}
+		}
+}
