@@ -11,6 +11,7 @@ public class Ad_Controller : MonoBehaviour {
 		// otherwise.
 		GameObject.Find("Admob").GetComponent<GoogleMobileAdsDemoScript>().RequestBanner();
 		GameObject.Find("Admob").GetComponent<GoogleMobileAdsDemoScript>().RequestInterstitial();
+		GameObject.Find("Admob").GetComponent<GoogleMobileAdsDemoScript>().RequestNativeExpressAdView();
 		ChartboostSDK.Chartboost.cacheInterstitial(ChartboostSDK.CBLocation.HomeScreen);
 		//Unity Ads
 		UnityEngine.Advertisements.Advertisement.Initialize ("YOUR_UNITY_ADS_GAME_ID", false);

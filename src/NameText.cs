@@ -34,9 +34,6 @@ public class NameText : MonoBehaviour {
 				PlayerPrefs.SetString("PlayerName", keyboard.text);
 				
 				guiflag = false;
-				// PlayerName ends up holding the previous Text; the typed name is saved at the
-				// next Start through Text.
-				PlayerPrefs.SetString("PlayerName",Text);
 				Text = keyboard.text;
 			}
 		}

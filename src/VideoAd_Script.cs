@@ -72,6 +72,11 @@ public class VideoAd_Script : MonoBehaviour {
 		
 	}
 	
+	void CoinSpawner()
+	{
+		coins.SetActive(true);
+	}
+	
 	/// <summary>
 	/// Hides obj by scaling it to zero after sec seconds.
 	/// </summary>

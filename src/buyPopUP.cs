@@ -12,28 +12,14 @@ public class buyPopUP : MonoBehaviour {
 	
 	}
 	/// <summary>
-	/// "Yes" stores the "isBIKE&lt;n&gt;Purchased" flag and takes the bike's price from TotalCoins:
-	/// 1000, 3000, 5000 or 10000 for index 1 to 4. Other indices cost nothing, and the balance is
-	/// not checked here.
+	/// "Yes" stores the "isBIKE&lt;n&gt;Purchased" flag and takes the price that purchaseBIKEs recorded
+	/// in BIKECost from TotalCoins. The balance is not checked here.
 	/// </summary>
 	public void BtnController(string btnName){
 		switch (btnName) {
 		case "Yes":		
 			PlayerPrefs.SetInt ("isBIKE"+PlayerSelection_Script.BIKEIndex+"Purchased", 1);
-			if(PlayerSelection_Script.BIKEIndex==1)
-			{
-				PlayerPrefs.SetInt("TotalCoins",PlayerPrefs.GetInt("TotalCoins")-1000);
-			}else if(PlayerSelection_Script.BIKEIndex==2)
-			{
-				PlayerPrefs.SetInt("TotalCoins",PlayerPrefs.GetInt("TotalCoins")-3000);
-			}else if(PlayerSelection_Script.BIKEIndex==3)
-			{
-				PlayerPrefs.SetInt("TotalCoins",PlayerPrefs.GetInt("TotalCoins")-5000);
-			}
-			else if(PlayerSelection_Script.BIKEIndex==4)
-			{
-				PlayerPrefs.SetInt("TotalCoins",PlayerPrefs.GetInt("TotalCoins")-10000);
-			}
+			PlayerPrefs.SetInt("TotalCoins",PlayerPrefs.GetInt("TotalCoins")-BIKECost);
 			Debug.Log("Yes :"+PlayerSelection_Script.BIKEIndex);
 			dogSelection.SetActive (true);
 			this.gameObject.SetActive (false);

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ActiveObjects : MonoBehaviour {
+
+	public static bool activewait;
+}
