@@ -80,6 +80,15 @@ public static class Scenes
 		return spline;
 	}
 
+	static void HudButtons(GuiController gui, GameObject panel, params string[] names)
+	{
+		foreach (string name in names)
+		{
+			string button = name;
+			Btn(name, panel, () => gui.BtnController(button));
+		}
+	}
+
 	static readonly string[] countries = { "Russia", "USA", "China", "England", "Brazil", "Germany", "France", "Japan" };
 
 	static GameObject[] Flags(GameObject parent)
@@ -89,6 +98,7 @@ public static class Scenes
 
 	static void Menu()
 	{
+		slot = 0;
 		Obj("Admob").AddComponent<GoogleMobileAdsDemoScript>();
 		Obj("AdController").AddComponent<Ad_Controller>();
 		GameObject mainCamera = Obj("MainCamera");
@@ -97,6 +107,7 @@ public static class Scenes
 		camPos.Maincamera = mainCamera.AddComponent<Camera>();
 		mainCamera.AddComponent<AudioSource>();
 		camPos.Initialcamera = introCamera.AddComponent<Camera>();
+		camPos.Initialcamera.depth = 1;
 		camPos.Depth = introCamera;
 
 		GameObject menuPlayer = Obj("MenuPlayer");
@@ -280,6 +291,7 @@ public static class Scenes
 
 	static void Race()
 	{
+		slot = 0;
 		Obj("AdController").AddComponent<Ad_Controller>();
 		Spline track = Loop(Obj("Track"), 50);
 		Vector3 start = track.GetPositionOnSpline(0);
@@ -370,7 +382,7 @@ public static class Scenes
 		gui.THREtwoOneGo = Off(Label("THREtwoOneGo", hud, "3 2 1 GO").gameObject);
 		gui.ObjectivePanel = Obj("ObjectivePanel", hud);
 		gui.GamePlayPanel = Ui("GamePlayPanel", hud);
-		Btn("Pause", gui.GamePlayPanel, () => gui.BtnController("Pause"));
+		HudButtons(gui, gui.GamePlayPanel, "Pause");
 		laps.Lapcounter = Label("Lapcounter", gui.GamePlayPanel);
 		gui.txt_playerPosition = Label("txt_playerPosition", gui.GamePlayPanel);
 		Label("LevelName", gui.GamePlayPanel).gameObject.AddComponent<showLevelName>();
@@ -384,29 +396,17 @@ public static class Scenes
 		doorEnter.Img = Label("GateSign", gui.GamePlayPanel, "Ride through the gate!").gameObject;
 
 		gui.PausePanel = Ui("PausePanel", hud);
-		foreach (string name in new[] { "Resume", "Restart", "Menu" })
-		{
-			string button = name;
-			Btn(name, gui.PausePanel, () => gui.BtnController(button));
-		}
+		HudButtons(gui, gui.PausePanel, "Resume", "Restart", "Menu");
 		gui.GameOverPanel = Ui("GameOverPanel", hud);
 		gui.GameOverPanel.AddComponent<Video>();
 		gui.gameOverReasonText = Label("gameOverReasonText", gui.GameOverPanel);
 		gui.go_txt_playerPosition = Label("go_txt_playerPosition", gui.GameOverPanel);
-		foreach (string name in new[] { "Restart", "Menu" })
-		{
-			string button = name;
-			Btn(name, gui.GameOverPanel, () => gui.BtnController(button));
-		}
+		HudButtons(gui, gui.GameOverPanel, "Restart", "Menu");
 		Btn("VideoReward", gui.GameOverPanel, gui.ShowAd);
 		Popup("failvideo", gui.GameOverPanel, "No video is available");
 		Popup("congo", gui.GameOverPanel, "+200 Reward");
 		gui.MissionCompletePanel = Ui("MissionCompletePanel", hud);
-		foreach (string name in new[] { "Next", "Menu" })
-		{
-			string button = name;
-			Btn(name, gui.MissionCompletePanel, () => gui.BtnController(button));
-		}
+		HudButtons(gui, gui.MissionCompletePanel, "Next", "Menu");
 		gui.missionBonusText = Label("missionBonusText", gui.MissionCompletePanel);
 		gui.timeBonusText = Label("timeBonusText", gui.MissionCompletePanel);
 		gui.totalScoreText = Label("totalScoreText", gui.MissionCompletePanel);
