@@ -379,6 +379,7 @@ public static class Scenes
 		GameObject hud = Ui("HUD", null);
 		GuiController gui = hud.AddComponent<GuiController>();
 		gui.enemies = enemies;
+		gui.anim = player.GetComponent<Animator>();
 		gui.THREtwoOneGo = Off(Label("THREtwoOneGo", hud, "3 2 1 GO").gameObject);
 		gui.ObjectivePanel = Obj("ObjectivePanel", hud);
 		gui.GamePlayPanel = Ui("GamePlayPanel", hud);
@@ -421,8 +422,8 @@ public static class Scenes
 		foreach (GameObject o in new[] { gui.PausePanel, gui.GameOverPanel, gui.MissionCompletePanel, gui.loadingPanel, gui.menuLoadingPanel })
 			Off(o);
 
-		GameObject fad = Image("fad", hud);
-		((RectTransform)fad.transform).rect = new Rect(0, 0, 1024, 768);
-		fad.AddComponent<GraphicIgnoreRaycast>();
+		gui.fad = Image("fad", hud);
+		((RectTransform)gui.fad.transform).rect = new Rect(0, 0, 1024, 768);
+		gui.fad.AddComponent<GraphicIgnoreRaycast>();
 	}
 }

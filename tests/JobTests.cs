@@ -381,6 +381,7 @@ public class JobTests
 		game.Play("click Under");
 		Assert.Equal(1, taps);
 		Assert.Contains("landed on Blocker", game.log.ToString());
+		game.NoErrors();
 	}
 
 	[Fact]
