@@ -14,7 +14,7 @@ public class Spline : MonoBehaviour
 	int Segment(float t, out float along)
 	{
 		int count = nodes.Count - 1;
-		float f = Mathf.Max(0, System.Math.Min(t, 1)) * count;
+		float f = System.Math.Max(0f, System.Math.Min(t, 1f)) * count;
 		int i = System.Math.Min((int)f, count - 1);
 		along = f - i;
 		return i;
@@ -56,7 +56,7 @@ public class Spline : MonoBehaviour
 				step *= 0.5f;
 			for (float p = from; p <= to + 1e-6f; p += step)
 			{
-				float clamped = Mathf.Max(start, System.Math.Min(p, end));
+				float clamped = System.Math.Max(start, System.Math.Min(p, end));
 				float distance = Vector3.Distance(GetPositionOnSpline(clamped), point);
 				if (distance < bestDistance)
 				{
@@ -86,7 +86,7 @@ namespace SplineUtilities
 					float m = offset - (float)System.Math.Floor(offset / (2 * length)) * 2 * length;
 					return start + (m > length ? 2 * length - m : m);
 				default:
-					return Mathf.Max(start, System.Math.Min(v, end));
+					return System.Math.Max(start, System.Math.Min(v, end));
 			}
 		}
 	}
