@@ -89,6 +89,17 @@ public static class Scenes
 		}
 	}
 
+	/// <summary>A trigger on the track at parameter t.</summary>
+	static GameObject Trigger(string name, Spline track, float t)
+	{
+		GameObject o = Obj(name);
+		o.transform.position = track.GetPositionOnSpline(t);
+		Collider trigger = o.AddComponent<Collider>();
+		trigger.isTrigger = true;
+		trigger.radius = 3;
+		return o;
+	}
+
 	static readonly string[] countries = { "Russia", "USA", "China", "England", "Brazil", "Germany", "France", "Japan" };
 
 	static GameObject[] Flags(GameObject parent)
@@ -335,19 +346,9 @@ public static class Scenes
 			ai.speed = PlayerSpeed + 0.005f * (i + 1);
 		}
 
-		GameObject finish = Obj("FinishLine");
-		finish.transform.position = track.GetPositionOnSpline(0.5f);
-		Collider line = finish.AddComponent<Collider>();
-		line.isTrigger = true;
-		line.radius = 3;
-		LapSystem laps = finish.AddComponent<LapSystem>();
+		LapSystem laps = Trigger("FinishLine", track, 0.5f).AddComponent<LapSystem>();
 		Obj("Start_Gate").transform.position = start;
-		GameObject door = Obj("Door");
-		door.transform.position = track.GetPositionOnSpline(0.05f);
-		Collider doorway = door.AddComponent<Collider>();
-		doorway.isTrigger = true;
-		doorway.radius = 3;
-		DoorEnter doorEnter = door.AddComponent<DoorEnter>();
+		DoorEnter doorEnter = Trigger("Door", track, 0.05f).AddComponent<DoorEnter>();
 		doorEnter.Cycle = player;
 
 		GameObject rivals = Obj("Rivals");
