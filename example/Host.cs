@@ -80,15 +80,21 @@ public class Host
 		}
 	}
 
-	/// <summary>Active, and scaled to zero neither itself nor through a parent.</summary>
+	/// <summary>Active, scaled to zero neither itself nor through a parent, and a rect's centre, moved by
+	/// its own and its parents' localPosition, inside the screen.</summary>
 	static bool OnScreen(GameObject o)
 	{
 		if (!o.activeInHierarchy)
 			return false;
+		RectTransform rect = o.transform as RectTransform;
+		Vector3 centre = rect != null ? rect.rect.center : new Vector2();
 		for (Transform t = o.transform; t != null; t = t.parent)
+		{
 			if (t.localScale.x == 0 || t.localScale.y == 0)
 				return false;
-		return true;
+			centre += t.localPosition;
+		}
+		return rect == null || new Rect(0, 0, Screen.width, Screen.height).Contains(centre);
 	}
 
 	static bool Graphic(GameObject o)

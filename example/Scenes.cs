@@ -174,7 +174,7 @@ public static class Scenes
 		Btn("Next", bikeScreen, () => selection.BtnController("Next"));
 		Btn("Previous", bikeScreen, () => selection.BtnController("Previous"));
 		selection.playButton = Btn("Play", bikeScreen, () => selection.BtnController("Play"));
-		selection.buyButton = Btn("Buy", bikeScreen, () => selection.BtnController("Buy"));
+		selection.buyButton = Off(Btn("Buy", bikeScreen, () => selection.BtnController("Buy")));
 		Btn("Back", bikeScreen, () => selection.BtnController("Back"));
 		Btn("Watch", bikeScreen, () => { selection.BtnController("WatchVedio"); watch.WatchVideoAd(); });
 		Btn("VideoReward", bikeScreen, selection.ShowAd);
@@ -203,9 +203,10 @@ public static class Scenes
 		Popup("failvideo", bikeScreen, "No video is available");
 		Popup("congo", bikeScreen, "+10 Reward");
 		GameObject videoPopup = Label("VideoPopup", bikeScreen, "Watch a video for 10 coins?").gameObject;
+		((RectTransform)videoPopup.transform).rect = new Rect(312, 284, 400, 200);
 		videoPopup.transform.localPosition = new Vector2(0, 525);
-		Btn("VideoYes", videoPopup, video.Yes);
-		Btn("VideoNo", videoPopup, video.No);
+		Btn("VideoYes", videoPopup, video.Yes, new Rect(332, 424, 160, 40));
+		Btn("VideoNo", videoPopup, video.No, new Rect(532, 424, 160, 40));
 		Popup("Failvideo", bikeScreen, "No video is available");
 		Popup("Congratulations", bikeScreen, "+10 coins");
 
@@ -381,7 +382,7 @@ public static class Scenes
 		GuiController gui = hud.AddComponent<GuiController>();
 		gui.enemies = enemies;
 		gui.anim = player.GetComponent<Animator>();
-		gui.THREtwoOneGo = Off(Label("THREtwoOneGo", hud, "3 2 1 GO").gameObject);
+		gui.THREtwoOneGo = Off(Obj("THREtwoOneGo", hud));
 		gui.ObjectivePanel = Obj("ObjectivePanel", hud);
 		gui.GamePlayPanel = Ui("GamePlayPanel", hud);
 		HudButtons(gui, gui.GamePlayPanel, "Pause");
@@ -425,6 +426,7 @@ public static class Scenes
 
 		gui.fad = Image("fad", hud);
 		((RectTransform)gui.fad.transform).rect = new Rect(0, 0, 1024, 768);
+		gui.fad.GetComponent<RawImage>().color = new Color(1, 1, 1, 0);
 		gui.fad.AddComponent<GraphicIgnoreRaycast>();
 	}
 }

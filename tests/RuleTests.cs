@@ -155,7 +155,7 @@ public class RuleTests
 		Game game = new Game();
 		Advertisement.MakeReady(ShowResult.Skipped);
 		game.Bikes();
-		game.Play("click Next", "click Watch", "click VideoReward", "click VideoYes");
+		game.Play("click Next", "click Watch", "click VideoReward", "click BringPopUp", "click VideoYes");
 		Assert.Equal(0, PlayerPrefs.GetInt("isBIKE1Purchased"));
 		Assert.Equal(0, PlayerPrefs.GetInt("Reward"));
 		Assert.Equal(0, PlayerPrefs.GetInt("TotalCoins"));
