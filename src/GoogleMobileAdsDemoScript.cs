@@ -82,12 +82,16 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour {
             .Build();
     }
     /// <summary>
-    /// Each call builds a new banner and overwrites bannerView, so DestroyBanner reaches only the
-    /// most recent one.
+    /// Each call destroys the previous banner before building a new one, so DestroyBanner reaches
+    /// the only one.
     /// </summary>
     public void RequestBanner()
     {
         string bannerId = "YOUR_BANNER_AD_UNIT_ID";
+        if (bannerView != null)
+        {
+            bannerView.Destroy();
+        }
 		// Create a smart banner at the top of the screen.
         bannerView = new BannerView(bannerId, AdSize.SmartBanner, AdPosition.Top);
 		// Register for ad events.
@@ -124,6 +128,10 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour {
     public void RequestNativeExpressAdView()
     {
         string nativeExpressAdViewId = "YOUR_NATIVE_EXPRESS_AD_UNIT_ID";
+        if (nativeExpressAdView != null)
+        {
+            nativeExpressAdView.Destroy();
+        }
 		// Specify the ad unit ID and the banner size.
         nativeExpressAdView = new NativeExpressAdView(
             nativeExpressAdViewId, new AdSize(280, 80), AdPosition.BottomRight);

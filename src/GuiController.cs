@@ -318,7 +318,7 @@ public class GuiController : MonoBehaviour
 			txt_playerPosition.text =LapSystem.PlayerPosition+ "st";
 			medals[LapSystem.PlayerPosition-1].SetActive(true);
 		}
-		if(LapSystem.PlayerPosition==2)
+		else if(LapSystem.PlayerPosition==2)
 		{
 			txt_playerPosition.text =LapSystem.PlayerPosition+ "nd";
 			go_txt_playerPosition.text=LapSystem.PlayerPosition+ "nd";

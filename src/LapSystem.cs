@@ -38,10 +38,12 @@ public class LapSystem : MonoBehaviour {
               {
                   if (col.gameObject.name.Contains("Player"))
                   {
+                      // A knocked-out rival no longer races, so each lap counts the racers left.
+                      int racers = FindObjectsOfType<AIAnimator>().Length + 1;
 
-                      // This equals 6*(Lnum-1)+1, so on lap 3 the player wins only as the 13th
-                      // crossing.
-                      if (Knockout_Cycle.Counter == ((5 * (Lnum - 1)) + Lnum))
+                      // This equals racers*(Lnum-1)+1; with six racers on lap 3 the player wins
+                      // only as the 13th crossing.
+                      if (Knockout_Cycle.Counter == (((racers - 1) * (Lnum - 1)) + Lnum))
                       {
                           GuiController.missionComplete = true;
                       }
@@ -52,9 +54,9 @@ public class LapSystem : MonoBehaviour {
 
                       if (Lnum > 1)
                       {
-                          // Subtracts six crossings per completed lap; lap 3 with Counter 14 gives
-                          // position 2.
-                          PlayerPosition = Knockout_Cycle.Counter - (6 * (Lnum - 1));
+                          // Subtracts one crossing per racer per completed lap; with six racers,
+                          // lap 3 with Counter 14 gives position 2.
+                          PlayerPosition = Knockout_Cycle.Counter - (racers * (Lnum - 1));
                       }
                       else
                       {

@@ -7,8 +7,9 @@ public class NameText : MonoBehaviour {
 	
 	// Use this for initialization
 	void  Start () {
-		// Start overwrites PlayerName with the static Text, so the keyboard opens only while Text
-		// is still the placeholder.
+		// Text starts from the saved PlayerName, so the keyboard opens only while no name has been
+		// saved.
+		Text = PlayerPrefs.GetString("PlayerName",Text);
 		PlayerPrefs.SetString("PlayerName",Text);
 		CarSelect();
 	}

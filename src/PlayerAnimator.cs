@@ -148,7 +148,7 @@ IEnumerator AudioOneToAudioTwo()
 		SpeedBool = true;
 			// With speed 1 and speedAdded 0.03, one second held adds about 1.03 to passedTime,
 			// which WrapValue maps into the 0..1 range of the spline.
-			passedTime =  passedTime + (Time.smoothDeltaTime * (speed+speedAdded));
+			passedTime =  passedTime + (Time.deltaTime * (speed+speedAdded));
 			
 		}
 		
@@ -156,7 +156,7 @@ IEnumerator AudioOneToAudioTwo()
 		{
 			
 			SpeedBool = false;
-			passedTime =  passedTime + (Time.smoothDeltaTime * speed);
+			passedTime =  passedTime + (Time.deltaTime * speed);
 		}
 		
 		
@@ -192,7 +192,7 @@ IEnumerator AudioOneToAudioTwo()
 			// speed table, after about half a second.
 			if(timeGame <= 5)
 			{
-			timeGame = timeGame+(Time.smoothDeltaTime*2);
+			timeGame = timeGame+(Time.deltaTime*2);
 			AccordingToMeter_SpeedAdded();
 			}
 		}
@@ -218,7 +218,7 @@ IEnumerator AudioOneToAudioTwo()
 			
 			if(timeGame >= 0)
 			{
-			timeGame = timeGame - (Time.smoothDeltaTime*2);
+			timeGame = timeGame - (Time.deltaTime*2);
 			}
 			AccordingToMeter_SpeedAdded();
 		}
@@ -392,7 +392,7 @@ void Update()
 				}
 				
 					else
-				if(counter>4f)
+				if(counter>3.8f)
 				{
 					buttonArray[0].SetActive(true);
 					buttonArray[1].SetActive(true);

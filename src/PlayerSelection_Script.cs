@@ -60,8 +60,8 @@ public class PlayerSelection_Script : MonoBehaviour {
 		
 		maincam.SetActive(true);
 		secondcam.SetActive(false);
-		// Each visit to this screen starts on the free character at index 0, so the purchase check
-		// below is skipped and no Called is scheduled.
+		// Each visit to this screen starts on the free character at index 0, whose info and buttons
+		// are shown below; the purchase check is skipped and no Called is scheduled.
 		BIKEIndex = 0;
 		Country_selection.SetActive(false);
 		// countryID 1 to 8 maps to flags[0] to flags[7]; any other value leaves every flag as it
@@ -200,6 +200,7 @@ public class PlayerSelection_Script : MonoBehaviour {
 		if(BIKEIndex==0)
 		{
 		
+		   showBIKEINFO();
 		   return;
 			
 		}

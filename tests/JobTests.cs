@@ -47,6 +47,10 @@ public class JobTests
 		Game game = new Game();
 		game.Play("type Ann");
 		Assert.Equal("Ann", PlayerPrefs.GetString("PlayerName"));
+		NameText.Text = "Enter Your Name";
+		game.host.Start();
+		game.Play("type Bob");
+		Assert.Equal("Ann", PlayerPrefs.GetString("PlayerName"));
 		game.NoErrors();
 	}
 
@@ -93,7 +97,11 @@ public class JobTests
 		Assert.False(Game.Obj("Bike1").activeSelf);
 		Assert.Null(GameObject.Find("Play"));
 		Assert.NotNull(GameObject.Find("Buy"));
-		game.Play("click Previous", "click Previous");
+		game.Play("click Back", "click Russia");
+		Assert.Equal("Slow", Game.Text("infoText"));
+		Assert.NotNull(GameObject.Find("Play"));
+		Assert.Null(GameObject.Find("Buy"));
+		game.Play("click Next", "click Previous", "click Previous");
 		Assert.Equal("Fastest", Game.Text("infoText"));
 		Assert.True(Game.Obj("Stamina6").activeSelf);
 		game.Play("click Next", "click Play");
@@ -393,6 +401,8 @@ public class JobTests
 		admob.RequestBanner();
 		admob.RequestInterstitial();
 		admob.RequestNativeExpressAdView();
+		admob.RequestBanner();
+		admob.RequestNativeExpressAdView();
 		admob.RequestRewardBasedVideo();
 		admob.ShowInterstitial();
 		admob.ShowRewardBasedVideo();
@@ -411,8 +421,8 @@ public class JobTests
 		Assert.Contains("HandleRewardBasedVideoRewarded event received for 5 coins", log);
 		Assert.Equal(1, AdBase.calls["NativeExpressAdView.Show"]);
 		Assert.Equal(1, AdBase.calls["NativeExpressAdView.Hide"]);
-		Assert.Equal(1, AdBase.calls["NativeExpressAdView.Destroy"]);
-		Assert.Equal(1, AdBase.calls["BannerView.Destroy"]);
+		Assert.Equal(2, AdBase.calls["NativeExpressAdView.Destroy"]);
+		Assert.Equal(2, AdBase.calls["BannerView.Destroy"]);
 		Assert.Same(admob, GoogleMobileAdsDemoScript.instance);
 		game.NoErrors();
 	}

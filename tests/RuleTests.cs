@@ -6,13 +6,14 @@ using Xunit;
 /// <summary>The rules, branches and error paths that the jobs rest on.</summary>
 public class RuleTests
 {
-	/// <summary>Six racers cross the finish line of a two-lap race; the player crosses after ahead others on the last lap.</summary>
+	/// <summary>Six racers, less those knocked out, cross the finish line of a two-lap race; the player crosses after ahead others on the last lap.</summary>
 	[Theory]
 	[InlineData("ChampionShip", 0, true, 1)]
+	[InlineData("ChampionShip", 0, true, 1, 1)]
 	[InlineData("ChampionShip", 1, false, 2)]
 	[InlineData("FreeStyle", 2, true, 3)]
 	[InlineData("FreeStyle", 3, false, 4)]
-	public void LapSystemDecidesTheRaceByPosition(string mode, int ahead, bool win, int position)
+	public void LapSystemDecidesTheRaceByPosition(string mode, int ahead, bool win, int position, int knockedOut = 0)
 	{
 		new Game(false);
 		LevelSelection_Script.modeSelection = mode;
@@ -26,11 +27,15 @@ public class RuleTests
 		{
 			racers[i] = new GameObject(i == 0 ? "Player" : "Peggy_Changed (" + i + ")", typeof(Collider));
 			racers[i].transform.position = new Vector3(10, 0, 0);
+			if (i > 0)
+				racers[i].AddComponent<AIAnimator>().enabled = false;
+			racers[i].SetActive(i < 6 - knockedOut);
 		}
 		racers[0].tag = "Player";
 		Engine.Step();
 		foreach (GameObject racer in racers)
-			Cross(racer);
+			if (racer.activeSelf)
+				Cross(racer);
 		for (int i = 1; i <= ahead; i++)
 			Cross(racers[i]);
 		Cross(racers[0]);
