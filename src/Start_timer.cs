@@ -44,7 +44,6 @@ public class Start_timer : MonoBehaviour {
 	void off_time(){hidetimer = true;}
 
 	void OnGUI() {
-		int i = 0;
 		scale.x = Screen.width/originalWidth; // calculate hor scale
 		scale.y = Screen.height/originalHeight; // calculate vert scale
 		scale.z = 1;
@@ -55,12 +54,11 @@ public class Start_timer : MonoBehaviour {
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
 		
 		if (!this.hidetimer) {			
-			// i is always 0, so this tests timeRemaining > 1. The digit only appears at 4 or
-			// below, so the shown count runs 3, 2, 1.
-			if (timeRemaining > ((float)i + 1f)) {
+			// The digit only appears at 4 or below, so the shown count runs 3, 2, 1.
+			if (timeRemaining > 1f) {
 				GameObject.FindWithTag ("Player").GetComponent<PlayerAnimator> ().enabled = false;
 				start = false;
-				if (timeRemaining <= 4 + 0f) {
+				if (timeRemaining <= 4f) {
 					padle_anim = false;
 					if (!GuiController.pause)
 						GUI.Label (new Rect (originalWidth / 2f - 50f, originalHeight / 2f - 50f, 50f, 50f), this.timeint.ToString (), this.font);
@@ -80,7 +78,7 @@ public class Start_timer : MonoBehaviour {
 				GameObject.Find ("Peggy_Changed (5)").GetComponent<AIAnimator> ().enabled = true;
 				PlayerCycle.GetComponent<PlayerAnimator> ().enabled = true;
 
-				if (timeRemaining <= 5 + 0f) {
+				if (timeRemaining <= 5f) {
 					Cam.SetActive (true);
 				}
 			}
