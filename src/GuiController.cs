@@ -293,8 +293,8 @@ public class GuiController : MonoBehaviour
 	void MissionCompleteShow(){
 		
 		
-		// Adds 200 to the stored reward each time the panel appears.
-		PlayerPrefs.SetInt ("Reward", PlayerPrefs.GetInt ("Reward") + 200);
+		// Adds the mission bonus to the stored reward each time the panel appears.
+		PlayerPrefs.SetInt ("Reward", PlayerPrefs.GetInt ("Reward") + MissionComplete.missionCompleteBonus);
 		MissionCompletePanel.SetActive(true);
 	}
 	
@@ -435,12 +435,6 @@ public class GuiController : MonoBehaviour
 			yield return null;
 	}
 	public void ShowAd(){
-		
-		string zone = "rewardedVideo";
-		if(string.IsNullOrEmpty(zone))
-		{
-			zone = null;
-		}
 		
 		var options = new ShowOptions { resultCallback = HandleShowResult };
 		
