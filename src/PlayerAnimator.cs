@@ -24,8 +24,8 @@ public float speed = 1.0f;
 	private GameObject[] audio2Resources;
 	private int rand;
 	public float counter;
-	bool str;
-private float temp=2;
+	bool touched;
+private float staminaWidth=2;
 	
 	void Awake()
 	{
@@ -144,7 +144,7 @@ IEnumerator AudioOneToAudioTwo()
 	 
 		if (Input.GetMouseButton(0))
 		{
-		str=true;
+		touched=true;
 		SpeedBool = true;
 			// With speed 1 and speedAdded 0.03, one second held adds about 1.03 to passedTime,
 			// which WrapValue maps into the 0..1 range of the spline.
@@ -163,15 +163,15 @@ IEnumerator AudioOneToAudioTwo()
 		if(SpeedBool==true)
 		{
 			
-			if(str==true)
+			if(touched==true)
 			{
 				
 		if(StaminaStrip.transform.localScale.x>0)
 		{
 		
-		// temp is the bar width; it starts at 2, so a full drain at 0.1 per second takes about 20
+		// staminaWidth starts at 2, so a full drain at 0.1 per second takes about 20
 		// seconds of holding.
-		temp=temp-0.1f*Time.deltaTime;
+		staminaWidth=staminaWidth-0.1f*Time.deltaTime;
 		}
 		
 		else
@@ -182,9 +182,9 @@ IEnumerator AudioOneToAudioTwo()
 			speedAdded=0;
 		}
 		
-		// The bar is rebuilt from temp every tick, so temp rather than the scale is the value that
-		// counts; y and z are kept fixed.
-		StaminaStrip.transform.localScale = new Vector3(temp,0.09376267f,1.0f);
+		// The bar is rebuilt from staminaWidth every tick, so staminaWidth rather than the scale
+		// is the value that counts; y and z are kept fixed.
+		StaminaStrip.transform.localScale = new Vector3(staminaWidth,0.09376267f,1.0f);
 		
 			}
 			
@@ -202,16 +202,16 @@ IEnumerator AudioOneToAudioTwo()
 		{
 			
 			
-			// str is set on the first press and never cleared, so the bar only refills after the
-			// player has touched once.
-			if(str==true)
+			// touched is set on the first press and never cleared, so the bar only refills after
+			// the player has touched once.
+			if(touched==true)
 			{
 			
 			if(StaminaStrip.transform.localScale.x<2f)
 			{
 			// Refill is twice the drain rate: from empty to 2 takes about 10 seconds.
-			temp=temp+0.2f*Time.deltaTime;
-			StaminaStrip.transform.localScale = new Vector3(temp,0.09376267f,1.0f);
+			staminaWidth=staminaWidth+0.2f*Time.deltaTime;
+			StaminaStrip.transform.localScale = new Vector3(staminaWidth,0.09376267f,1.0f);
 			
 			}
 			}
