@@ -100,7 +100,7 @@ public class FreeStyle_Script : MonoBehaviour {
 		Loading.SetActive(true);
 	}	
 	
-	IEnumerator renable(float sec)
+	IEnumerator hideLater(float sec)
 	{
 		yield return new WaitForSeconds(sec);
 		FailPopUp.SetActive(false);
@@ -135,11 +135,11 @@ public class FreeStyle_Script : MonoBehaviour {
 			
 			Debug.Log ("Ad Finished. Rewarding player...");
 			Success.SetActive(true);
-			StartCoroutine(renable(3f));
+			StartCoroutine(hideLater(3f));
 			
 			
 		}else{
-			StartCoroutine(renable(3f));
+			StartCoroutine(hideLater(3f));
 			FailPopUp.SetActive(true);
 			
 		}
@@ -157,7 +157,7 @@ public class FreeStyle_Script : MonoBehaviour {
 			Advertisement.Show("rewardedVideo", options);
 		} else {
 			FailPopUp.SetActive(true);
-			StartCoroutine(renable(3f));
+			StartCoroutine(hideLater(3f));
 		}
 	}
 	

@@ -429,7 +429,7 @@ public class GuiController : MonoBehaviour
 		}else if(GameObject.Find ("failvideo")){
 			Debug.Log (PlayerPrefs.GetInt ("failvideoCount"));
 			GameObject.Find ("failvideo").GetComponent<RectTransform> ().localScale = new Vector2 (1, 1);
-			StartCoroutine(renable (GameObject.Find ("failvideo")));
+			StartCoroutine(hideLater (GameObject.Find ("failvideo")));
 		}
 		while (!Advertisement.IsReady ())
 			yield return null;
@@ -450,12 +450,12 @@ public class GuiController : MonoBehaviour
 			if(GameObject.Find ("congo")){
 				
 				GameObject.Find ("congo").GetComponent<RectTransform> ().localScale = new Vector2 (1, 1);
-				StartCoroutine(renable (GameObject.Find ("congo")));
+				StartCoroutine(hideLater (GameObject.Find ("congo")));
 			}
 			
 		}
 	}
-	IEnumerator renable(GameObject obj){
+	IEnumerator hideLater(GameObject obj){
 		
 		yield return new WaitForSeconds(1);
 		// Scaling to zero hides the notice while leaving the object active so Find can still

@@ -808,7 +808,7 @@ void AdCallbackhanler(ShowResult result)
 		  if(GameObject.Find("congo"))
 		                              {
 										 GameObject.Find("congo").transform.localScale = new Vector2(1, 1);
-										 StartCoroutine(renable(GameObject.Find("congo")));
+										 StartCoroutine(hideLater(GameObject.Find("congo")));
 										  }
 
 		break;
@@ -822,7 +822,7 @@ void AdCallbackhanler(ShowResult result)
 	/// <summary>
 	/// Hides the popup again one second after it is shown.
 	/// </summary>
-	IEnumerator renable(GameObject obj) 
+	IEnumerator hideLater(GameObject obj) 
 	{
 	yield return new WaitForSeconds(1.0f);
 
@@ -848,7 +848,7 @@ IEnumerator ShowAdWhenReady (ShowOptions options)
 		    {
 			   GameObject.Find("failvideo").transform.localScale = new Vector2(1, 1);
 				
-				StartCoroutine(renable(GameObject.Find("failvideo")));
+				StartCoroutine(hideLater(GameObject.Find("failvideo")));
 
 			}
 

@@ -44,7 +44,7 @@ public class VideoAd_Script : MonoBehaviour {
 			// only locates active objects.
 			if(GameObject.Find("Failvideo")){
 				GameObject.Find("Failvideo").GetComponent<RectTransform>().localScale = new Vector2(1,1);
-				StartCoroutine(renable(GameObject.Find("Failvideo"),3f));
+				StartCoroutine(hideLater(GameObject.Find("Failvideo"),3f));
 			}
 		}
 	}
@@ -60,7 +60,7 @@ public class VideoAd_Script : MonoBehaviour {
 			
 			if(GameObject.Find("Congratulations")){
 				GameObject.Find("Congratulations").GetComponent<RectTransform>().localScale = new Vector2(1,1);
-				StartCoroutine(renable (GameObject.Find("Congratulations"), 3f));
+				StartCoroutine(hideLater (GameObject.Find("Congratulations"), 3f));
 			}
 			
 			// Calls CoinSpawner by name every 0.1 s starting after 3 s, until cancelled.
@@ -80,7 +80,7 @@ public class VideoAd_Script : MonoBehaviour {
 	/// <summary>
 	/// Hides obj by scaling it to zero after sec seconds.
 	/// </summary>
-	IEnumerator renable(GameObject obj, float sec)
+	IEnumerator hideLater(GameObject obj, float sec)
 	{
 		yield return new WaitForSeconds(sec);
 		obj.GetComponent<RectTransform>().localScale = new Vector2(0,0);

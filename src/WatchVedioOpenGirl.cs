@@ -18,7 +18,7 @@ public class WatchVedioOpenGirl : MonoBehaviour {
 	}
 	
 	
-	IEnumerator renable(float sec)
+	IEnumerator hideLater(float sec)
 	{
 		yield return new WaitForSeconds(sec);
 		FailPopUp.SetActive(false);
@@ -32,11 +32,11 @@ public class WatchVedioOpenGirl : MonoBehaviour {
 			// e.g. index 2 gives "isBIKE2Purchased".
 			PlayerPrefs.SetInt("isBIKE"+PlayerSelection_Script.BIKEIndex+"Purchased",1);
 			Success.SetActive(true);
-			StartCoroutine(renable(3f));
+			StartCoroutine(hideLater(3f));
 			Debug.Log("PlayerSelection_Script.BIKEIndex :"+PlayerSelection_Script.BIKEIndex);
 			break;
 		// Skipped or failed results only schedule hiding; no fail popup is shown here.
-		default:	StartCoroutine(renable(3f));
+		default:	StartCoroutine(hideLater(3f));
 			break;
 		}
 	}
@@ -50,7 +50,7 @@ public class WatchVedioOpenGirl : MonoBehaviour {
 			Advertisement.Show("rewardedVideo", options);
 		} else {
 			FailPopUp.SetActive(true);
-			StartCoroutine(renable(3f));
+			StartCoroutine(hideLater(3f));
 		}
 	}
 }
