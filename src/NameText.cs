@@ -11,10 +11,10 @@ public class NameText : MonoBehaviour {
 		// saved.
 		Text = PlayerPrefs.GetString("PlayerName",Text);
 		PlayerPrefs.SetString("PlayerName",Text);
-		CarSelect();
+		openNameKeyboard();
 	}
 	
-	void  CarSelect (){
+	void  openNameKeyboard (){
 		guiflag = true;
 		if(PlayerPrefs.GetString("PlayerName") == "Enter Your Name"){
 			keyboard = TouchScreenKeyboard.Open(Text,TouchScreenKeyboardType.Default);

@@ -61,7 +61,7 @@ public class PlayerSelection_Script : MonoBehaviour {
 		maincam.SetActive(true);
 		secondcam.SetActive(false);
 		// Each visit to this screen starts on the free character at index 0, whose info and buttons
-		// are shown below; the purchase check is skipped and no Called is scheduled.
+		// are shown below; the purchase check is skipped and no hideAdPopups is scheduled.
 		BIKEIndex = 0;
 		Country_selection.SetActive(false);
 		// countryID 1 to 8 maps to flags[0] to flags[7]; any other value leaves every flag as it
@@ -227,13 +227,13 @@ public class PlayerSelection_Script : MonoBehaviour {
 			selectionbikes.SetActive(true);
 		}
 
- Invoke("Called",0.3f);
+ Invoke("hideAdPopups",0.3f);
 				
 }
 
 	
 	
-	void Called()
+	void hideAdPopups()
 	
 	{
 		
@@ -779,7 +779,7 @@ public void ShowAd()
 		StartCoroutine(ShowAdWhenReady (options) );
 }
 
-void f()
+void hideCoins()
 {
 	coins.SetActive(false);
   
@@ -788,7 +788,7 @@ void f()
 void CoinSpawner()
 {
 	coins.SetActive(true);
-	Invoke("f",1.0f);
+	Invoke("hideCoins",1.0f);
 }
 
 
