@@ -3,7 +3,7 @@ using UnityEngine.Advertisements;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The rules, branches and error paths that the jobs rest on.</summary>
+/// <summary>The rules, branches and error paths that the game's play rests on.</summary>
 public class RuleTests
 {
 	/// <summary>Six racers, less those knocked out, cross the finish line of a two-lap race; the player crosses after ahead others on the last lap.</summary>

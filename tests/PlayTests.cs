@@ -6,11 +6,11 @@ using UnityEngine.Advertisements;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>One test a job of shared/JOBS.md, through the host's scenes and commands.</summary>
-public class JobTests
+/// <summary>One test for each thing a player does, through the host's scenes and commands.</summary>
+public class PlayTests
 {
 	[Fact]
-	public void Job01_StartLoadsTheMenuAdsAndIntro()
+	public void StartLoadsTheMenuAdsAndIntro()
 	{
 		Game game = new Game();
 		string log = game.log.ToString();
@@ -42,7 +42,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job02_TheTypedNameIsKept()
+	public void TheTypedNameIsKept()
 	{
 		Game game = new Game();
 		game.Play("type Ann");
@@ -55,7 +55,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job03_RateUsOnEveryThirdReturn()
+	public void RateUsOnEveryThirdReturn()
 	{
 		Game game = new Game();
 		game.Play("click MenuPlay", "click CountryBack", "click MenuPlay", "click CountryBack");
@@ -71,7 +71,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job04_TheCountryFlagShowsInSelectionAndRace()
+	public void TheCountryFlagShowsInSelectionAndRace()
 	{
 		Game game = new Game();
 		game.Bikes("Japan");
@@ -86,7 +86,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job05_BrowseTheBikes()
+	public void BrowseTheBikes()
 	{
 		Game game = new Game();
 		game.Bikes();
@@ -113,7 +113,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job06_BuyABikeWithCoins()
+	public void BuyABikeWithCoins()
 	{
 		Game game = new Game();
 		PlayerPrefs.SetInt("TotalCoins", 6500);
@@ -131,7 +131,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job07_UnlockABikeByVideo()
+	public void UnlockABikeByVideo()
 	{
 		Game game = new Game();
 		Advertisement.MakeReady(ShowResult.Finished);
@@ -146,7 +146,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job08_EarnByRewardedVideo()
+	public void EarnByRewardedVideo()
 	{
 		Game game = new Game();
 		Advertisement.MakeReady(ShowResult.Finished);
@@ -176,7 +176,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job09_StoreItemsShowOnTheRider()
+	public void StoreItemsShowOnTheRider()
 	{
 		Game game = new Game();
 		PlayerPrefs.SetInt("Reward", 450);
@@ -201,7 +201,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job10_DistanceModeAndAStyleUnlockedByVideo()
+	public void DistanceModeAndAStyleUnlockedByVideo()
 	{
 		Game game = new Game();
 		game.Bikes();
@@ -218,7 +218,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job11_ChampionshipLadder()
+	public void ChampionshipLadder()
 	{
 		Game game = new Game();
 		game.Bikes();
@@ -240,7 +240,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job12_RaceWonByHolding()
+	public void RaceWonByHolding()
 	{
 		Game game = new Game();
 		game.Bikes();
@@ -272,7 +272,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job13_PauseResumeRestartNextAndMenu()
+	public void PauseResumeRestartNextAndMenu()
 	{
 		Game game = new Game();
 		game.Bikes();
@@ -315,7 +315,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job14_SpeedButtonStepsThroughItsBands()
+	public void SpeedButtonStepsThroughItsBands()
 	{
 		new Game(false);
 		TouchButtonlogic button = Build("SpeedButton", typeof(TouchButtonlogic)).GetComponent<TouchButtonlogic>();
@@ -343,7 +343,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job15_SplineMovers()
+	public void SplineMovers()
 	{
 		new Game(false);
 		Spline spline = Square();
@@ -373,7 +373,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job16_TapsPassThroughAnIgnoringGraphic()
+	public void TapsPassThroughAnIgnoringGraphic()
 	{
 		Game game = new Game(false);
 		int taps = 0;
@@ -393,7 +393,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job17_AdMobRequestsShowsAndHandlers()
+	public void AdMobRequestsShowsAndHandlers()
 	{
 		Game game = new Game(false);
 		GoogleMobileAdsDemoScript admob = Build("Admob", typeof(GoogleMobileAdsDemoScript)).GetComponent<GoogleMobileAdsDemoScript>();
@@ -428,7 +428,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job18_ATriggerCountsThePlayersLaps()
+	public void ATriggerCountsThePlayersLaps()
 	{
 		new Game(false);
 		GameObject line = Build("Line", typeof(Collider), typeof(detect_collision));
